@@ -53,14 +53,14 @@ namespace RENRILIA.Cargo.WinOA
 			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinTabControl.UltraTab ultraTab1 = new Infragistics.Win.UltraWinTabControl.UltraTab();
 			Infragistics.Win.UltraWinTabControl.UltraTab ultraTab2 = new Infragistics.Win.UltraWinTabControl.UltraTab();
-			Infragistics.Win.UltraWinGrid.UltraGridBand UltraGridBand = new Infragistics.Win.UltraWinGrid.UltraGridBand("", -1);
-			Infragistics.Win.UltraWinGrid.UltraGridColumn OAStaffTargetID = new Infragistics.Win.UltraWinGrid.UltraGridColumn("OAStaffTargetID", 0);
-			Infragistics.Win.UltraWinGrid.UltraGridColumn StaffID = new Infragistics.Win.UltraWinGrid.UltraGridColumn("StaffID", 1);
-			Infragistics.Win.UltraWinGrid.UltraGridColumn Column_OATargetTypeID = new Infragistics.Win.UltraWinGrid.UltraGridColumn("OATargetTypeID", 2);
+			Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("", -1);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("OAStaffTargetID", 0);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("StaffID", 1);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("OATargetTypeID", 2);
 			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinGrid.UltraGridColumn Column_TargetValue = new Infragistics.Win.UltraWinGrid.UltraGridColumn("TargetValue", 3);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("TargetValue", 3);
 			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-			Infragistics.Win.UltraWinGrid.UltraGridColumn Memo = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Memo", 4);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Memo", 4);
 			this.GBWelcome = new System.Windows.Forms.GroupBox();
 			this.ULWelcome = new Infragistics.Win.Misc.UltraLabel();
 			this.c1SizerLight1 = new C1.Win.C1Sizer.C1SizerLight(this.components);
@@ -151,29 +151,29 @@ namespace RENRILIA.Cargo.WinOA
 			this.UGOAStaffTarget.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			OAStaffTargetID.Header.VisiblePosition = 0;
-			OAStaffTargetID.Hidden = true;
-			StaffID.Header.VisiblePosition = 1;
-			StaffID.Hidden = true;
+			ultraGridColumn1.Header.VisiblePosition = 0;
+			ultraGridColumn1.Hidden = true;
+			ultraGridColumn2.Header.VisiblePosition = 1;
+			ultraGridColumn2.Hidden = true;
 			appearance2.TextHAlign = Infragistics.Win.HAlign.Center;
-			Column_OATargetTypeID.CellAppearance = appearance2;
-			Column_OATargetTypeID.Header.Caption = "指标";
-			Column_OATargetTypeID.Header.VisiblePosition = 2;
-			Column_OATargetTypeID.Width = 229;
+			ultraGridColumn3.CellAppearance = appearance2;
+			ultraGridColumn3.Header.Caption = "指标";
+			ultraGridColumn3.Header.VisiblePosition = 2;
+			ultraGridColumn3.Width = 229;
 			appearance3.TextHAlign = Infragistics.Win.HAlign.Right;
-			Column_TargetValue.CellAppearance = appearance3;
-			Column_TargetValue.Header.Caption = "指标值";
-			Column_TargetValue.Header.VisiblePosition = 3;
-			Column_TargetValue.Width = 141;
-			Memo.Header.Caption = "备注";
-			Memo.Header.VisiblePosition = 4;
-			UltraGridBand.Columns.AddRange(new object[] {
-            OAStaffTargetID,
-            StaffID,
-            Column_OATargetTypeID,
-            Column_TargetValue,
-            Memo});
-			this.UGOAStaffTarget.DisplayLayout.BandsSerializer.Add(UltraGridBand);
+			ultraGridColumn4.CellAppearance = appearance3;
+			ultraGridColumn4.Header.Caption = "指标值";
+			ultraGridColumn4.Header.VisiblePosition = 3;
+			ultraGridColumn4.Width = 141;
+			ultraGridColumn5.Header.Caption = "备注";
+			ultraGridColumn5.Header.VisiblePosition = 4;
+			ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5});
+			this.UGOAStaffTarget.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
 			this.UGOAStaffTarget.Font = new System.Drawing.Font("宋体", 9F);
 			this.UGOAStaffTarget.Location = new System.Drawing.Point(0, 16);
 			this.UGOAStaffTarget.Name = "UGOAStaffTarget";
