@@ -246,9 +246,8 @@ namespace RENRILIA.Cargo.WinOA
 		private void SetDefaultValue()
 		{
 			this.dtToday = RENRILIA.Base.WinMain.WebServicesLayer.GetSysTime();
-			string s = string.Format("{0},早上好，现在是{1} {2}，开始工作了，加油啊！"
+			this.ULWelcome.Text = string.Format("{0},早上好，现在是{1} {2}，开始工作了，加油啊！"
 				, RENRILIA.Base.WinMain.frmMain.operatorName, this.dtToday.DayOfWeek.ToString(), this.dtToday.ToShortTimeString());
-			this.ULWelcome.Text = s;
 		}
 
 		private void UBClose_Click(object sender, System.EventArgs e)
@@ -263,8 +262,8 @@ namespace RENRILIA.Cargo.WinOA
 			//验证今天是否能够打卡。
 			DateTime tomorrow = this.dtToday.AddDays(1);
 			string strCondition = String.Format("WHERE (StaffID='{0}' OR CPUProcessorId='{1}') AND StatDate > '{2:yyyy-MM-dd}' AND StatDate < '{3:yyyy-MM-dd}'"
-				, Convert.ToString((object)RENRILIA.Base.WinMain.frmMain.operatorID).Replace("'", "''")
-				, Convert.ToString((object)RENRILIA.Base.WinMain.Helper.GetMachineID()).Replace("'", "''"), this.dtToday, tomorrow);
+				, Convert.ToString(RENRILIA.Base.WinMain.frmMain.operatorID).Replace("'", "''")
+				, Convert.ToString(RENRILIA.Base.WinMain.Helper.GetMachineID()).Replace("'", "''"), this.dtToday, tomorrow);
 			dsOAStatDaliy = WSLayer.GetOAStatDailyByCondition(strCondition);
 		
 			if (dsOAStatDaliy.Tables["OAStatDaily"].Rows.Count > 0)
