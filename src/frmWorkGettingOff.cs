@@ -264,9 +264,8 @@ namespace RENRILIA.Cargo.WinOA
             // Server time, not the local clock, is used for the greeting and for StatDate/EndTime
             // on save, so Load must run before a save.
             dtToday = WebServicesLayer.GetSysTime();
-            string welcome = string.Format("{0},下午好，现在是{1}，下班了，祝你有一个愉快的夜晚！",
+            this.ULWelcome.Text = string.Format("{0},下午好，现在是{1}，下班了，祝你有一个愉快的夜晚！",
                 frmMain.operatorName, dtToday.ToShortTimeString());
-            this.ULWelcome.Text = welcome;
         }
 
         /// <summary>
@@ -282,25 +281,25 @@ namespace RENRILIA.Cargo.WinOA
         private void UBSave_Click(object sender, EventArgs e)
         {
             DataSet ds = new Common.Data.OAStatDailyData();
-            DateTime tmpDay = dtToday.AddDays(1);
+            DateTime tomorrow = dtToday.AddDays(1);
             // Matches records whose StatDate falls after the day's date and before the next day's
             // date; for day D the bounds are 'D' and 'D+1' as yyyy-MM-dd strings.
             string condStr = @"WHERE StaffID='{0}' AND StatDate > '{2:yyyy-MM-dd}' AND StatDate < '{3:yyyy-MM-dd}'";
             // Single quotes are doubled because the ID is placed inside a quoted literal in the
             // condition.
             string staffID = Convert.ToString(frmMain.operatorID).Replace("'", "''");
-            condStr = string.Format(condStr, staffID, Helper.GetMachineID(), dtToday, tmpDay);
+            condStr = string.Format(condStr, staffID, Helper.GetMachineID(), dtToday, tomorrow);
             ds = Base.WSLayer.GetOAStatDailyByCondition(condStr);
             // Only exactly one match is updated; no match or several matches both lead to a new
             // record being added.
             if (1 == ds.Tables["OAStatDaily"].Rows.Count)
             {
-                DataRow drtmp = ds.Tables["OAStatDaily"].Rows[0];
+                DataRow drOAStatDaily = ds.Tables["OAStatDaily"].Rows[0];
                 // EndTime is overwritten on each save, so the last clock-out of the day is the one
                 // kept.
-                drtmp["EndTime"] = dtToday;
-                DataSet OAStatDailyTargetds = new Common.Data.OAStatDailyTargetData();
-                bool result = Base.WSLayer.SaveOAStatDaily(ref ds, ref OAStatDailyTargetds);
+                drOAStatDaily["EndTime"] = dtToday;
+                DataSet dsOAStatDailyTarget = new Common.Data.OAStatDailyTargetData();
+                bool result = Base.WSLayer.SaveOAStatDaily(ref ds, ref dsOAStatDailyTarget);
                 if (result)
                 {
                     Helper.MsgInformation("打卡成功！");
@@ -314,14 +313,14 @@ namespace RENRILIA.Cargo.WinOA
             {
                 // New record for today, stamped with the same server time as both StatDate and
                 // EndTime.
-                DataRow drtmp = ds.Tables["OAStatDaily"].NewRow();
-                ds.Tables["OAStatDaily"].Rows.Add(drtmp);
-                drtmp["StaffID"] = frmMain.operatorID;
-                drtmp["StatDate"] = dtToday;
-                drtmp["EndTime"] = dtToday;
-                drtmp["CPUProcessorId"] = Helper.GetMachineID();
-                DataSet OAStatDailyTargetds = new Common.Data.OAStatDailyTargetData();
-                bool result = Base.WSLayer.SaveOAStatDaily(ref ds, ref OAStatDailyTargetds);
+                DataRow drOAStatDaily = ds.Tables["OAStatDaily"].NewRow();
+                ds.Tables["OAStatDaily"].Rows.Add(drOAStatDaily);
+                drOAStatDaily["StaffID"] = frmMain.operatorID;
+                drOAStatDaily["StatDate"] = dtToday;
+                drOAStatDaily["EndTime"] = dtToday;
+                drOAStatDaily["CPUProcessorId"] = Helper.GetMachineID();
+                DataSet dsOAStatDailyTarget = new Common.Data.OAStatDailyTargetData();
+                bool result = Base.WSLayer.SaveOAStatDaily(ref ds, ref dsOAStatDailyTarget);
                 if (result)
                 {
                     Helper.MsgInformation("打卡成功！");
